@@ -1,0 +1,9 @@
+using Android.Text;
+
+namespace QuasaDex.Resources.Droid
+{
+    public interface INMAttributedStringService
+    {
+        SpannableStringBuilder GetSpannableString(string text);
+    }
+}
