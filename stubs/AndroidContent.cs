@@ -1,0 +1,68 @@
+// Stand-in for Android's Context, Configuration, Resources and ContextCompat: the app's resources are
+// read from a folder laid out as in an Android app (values/*.xml, values-fr/*.xml, ...).
+using System.Xml.Linq;
+using Android.Content.Res;
+
+namespace Android.Content
+{
+    public class Context(string packageName, string resourcesFolder)
+    {
+        public string PackageName { get; } = packageName;
+
+        public Resources Resources { get; private init; } = new Resources(resourcesFolder, new Configuration());
+
+        public Context CreateConfigurationContext(Configuration overrideConfiguration) => new Context(PackageName, resourcesFolder)
+        {
+            Resources = new Resources(resourcesFolder, new Configuration { Locale = overrideConfiguration.Locale })
+        };
+    }
+}
+
+namespace Android.Content.Res
+{
+    public class Configuration
+    {
+        public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
+
+        public void SetLocale(Java.Util.Locale locale) => Locale = locale;
+    }
+
+    public class Resources
+    {
+        private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
+
+        public Resources(string folder, Configuration configuration)
+        {
+            Configuration = configuration;
+            // The configuration's language is read here only: values-<language>/ over values/.
+            foreach (var directory in new[] { "values", "values-" + configuration.Locale.Language }.Select(name => Path.Combine(folder, name)))
+            {
+                var files = Directory.Exists(directory) ? Directory.GetFiles(directory, "*.xml") : [];
+                foreach (var entry in files.SelectMany(file => XDocument.Load(file).Root.Elements()))
+                {
+                    _values[entry.Name.LocalName + "/" + entry.Attribute("name")?.Value] = entry.Value;
+                }
+            }
+        }
+
+        public Configuration Configuration { get; }
+
+        // Ids follow the order of the entries, values/ first, as in an app's R.
+        public int GetIdentifier(string name, string defType, string defPackage) => _values.Keys.ToList().IndexOf(defType + "/" + name) + 1;
+
+        public string GetString(int id) => _values.Values.ElementAt(id - 1);
+    }
+}
+
+namespace AndroidX.Core.Content
+{
+    public static class ContextCompat
+    {
+        // #RRGGBB or #AARRGGBB, as the ARGB int.
+        public static int GetColor(Android.Content.Context context, int id)
+        {
+            var hex = context.Resources.GetString(id).Trim().TrimStart('#');
+            return unchecked((int)(Convert.ToUInt32(hex, 16) | (hex.Length == 6 ? 0xFF000000 : 0)));
+        }
+    }
+}
