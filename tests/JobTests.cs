@@ -1,5 +1,3 @@
-using Android.Graphics;
-using Android.Text;
 using Android.Text.Style;
 using Android.Widget;
 using MvvmCross.Binding.Bindings.Target.Construction;
