@@ -1,5 +1,4 @@
-// Stand-in for Android's Context, Configuration, Resources and ContextCompat: the app's resources are
-// read from a folder laid out as in an Android app (values/*.xml, values-fr/*.xml, ...).
+// Stand-in for Android's Context, Configuration, Resources and ContextCompat, over an app's Resources folder (values/, values-fr/, ...).
 using System.Xml.Linq;
 using Android.Content.Res;
 
