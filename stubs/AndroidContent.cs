@@ -4,16 +4,28 @@ using Android.Content.Res;
 
 namespace Android.Content
 {
-    public class Context(string packageName, string resourcesFolder)
+    public class Context
     {
-        public string PackageName { get; } = packageName;
+        private readonly string _resourcesFolder;
 
-        public Resources Resources { get; private init; } = new Resources(resourcesFolder, new Configuration());
-
-        public Context CreateConfigurationContext(Configuration overrideConfiguration) => new Context(PackageName, resourcesFolder)
+        public Context(string packageName, string resourcesFolder)
+            : this(packageName, resourcesFolder, new Configuration())
         {
-            Resources = new Resources(resourcesFolder, new Configuration { Locale = overrideConfiguration.Locale })
-        };
+        }
+
+        private Context(string packageName, string resourcesFolder, Configuration configuration)
+        {
+            PackageName = packageName;
+            _resourcesFolder = resourcesFolder;
+            Resources = new Resources(resourcesFolder, configuration);
+        }
+
+        public string PackageName { get; }
+
+        public Resources Resources { get; }
+
+        public Context CreateConfigurationContext(Configuration overrideConfiguration) =>
+            new Context(PackageName, _resourcesFolder, new Configuration { Locale = overrideConfiguration.Locale });
     }
 }
 
