@@ -8,16 +8,11 @@ namespace Android.Content
     {
         private readonly string _resourcesFolder;
 
-        public Context(string packageName, string resourcesFolder)
-            : this(packageName, resourcesFolder, new Configuration())
-        {
-        }
-
-        private Context(string packageName, string resourcesFolder, Configuration configuration)
+        public Context(string packageName, string resourcesFolder, Configuration configuration = null)
         {
             PackageName = packageName;
             _resourcesFolder = resourcesFolder;
-            Resources = new Resources(resourcesFolder, configuration);
+            Resources = new Resources(resourcesFolder, new Configuration(configuration));
         }
 
         public string PackageName { get; }
@@ -25,15 +20,15 @@ namespace Android.Content
         public Resources Resources { get; }
 
         public Context CreateConfigurationContext(Configuration overrideConfiguration) =>
-            new Context(PackageName, _resourcesFolder, new Configuration { Locale = overrideConfiguration.Locale });
+            new Context(PackageName, _resourcesFolder, overrideConfiguration);
     }
 }
 
 namespace Android.Content.Res
 {
-    public class Configuration
+    public class Configuration(Configuration other = null)
     {
-        public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
+        public Java.Util.Locale Locale { get; set; } = other?.Locale ?? Java.Util.Locale.Default;
 
         public void SetLocale(Java.Util.Locale locale) => Locale = locale;
     }

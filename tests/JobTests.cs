@@ -2,6 +2,7 @@ using Android.Text.Style;
 using Android.Widget;
 using MvvmCross.Binding.Bindings.Target.Construction;
 using MvvmCross.Platform;
+using MvvmCross.Platform.Droid;
 using MvvmCross.Plugins.Messenger;
 using QuasaDex.Resources.Core;
 using QuasaDex.Resources.Core.Color;
@@ -68,6 +69,7 @@ public class JobTests
         strings.PreferredLanguage = null;
         Assert.Equal("Hello <b>world</b>", strings.GetString("title"));
         Assert.Equal(new[] { "fr", null }, heard);
+        Assert.Equal("en", Mvx.Resolve<IMvxAndroidGlobals>().ApplicationContext.Resources.Configuration.Locale.Language);
     }
 
     [Fact]

@@ -56,9 +56,8 @@ namespace QuasaDex.Resources.Droid.I18n
                         // Always builds from the application context, so the new language replaces
                         // the previous preference instead of stacking on it.
                         Android.Content.Context context = base.Context;
-                        Android.Content.Res.Configuration configuration = context.Resources.Configuration;
-                        // The configuration comes straight from the live Resources, so it is
-                        // changed in place before the new context is created.
+                        // A copy, so the application context keeps its own language.
+                        Android.Content.Res.Configuration configuration = new Android.Content.Res.Configuration(context.Resources.Configuration);
                         configuration.SetLocale(Java.Util.Locale.ForLanguageTag(value));
                         _preferredLanguageContext = context.CreateConfigurationContext(configuration);
                     } else
