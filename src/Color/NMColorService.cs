@@ -15,7 +15,7 @@ namespace QuasaDex.Resources.Droid.Color
             if(id != 0)
             {
                 var color = ContextCompat.GetColor(Context, id);
-                return new MvvmCross.Platform.UI.MvxColor(color);
+                return new MvxColor(color);
             }
             Mvx.Warning("no color for key: {0}", key);
             // Unknown keys fall back to black instead of throwing; the warning is the only sign of
